@@ -1,0 +1,632 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.SocialPlatforms.GameCenter;
+
+public class MissionObjective2 : MonoBehaviour {
+
+	public string[] MissionObjectiveText;
+
+	public static int MissionStatus;
+
+	public GameObject canvas_objective;
+	public GameObject Itween_objective;
+
+	public GameObject Position1,Position2,Position3;
+
+	public GameObject FPSCamera1,FPSCamera2,FPSCamera3;
+
+	public GameObject GameOver_Panel;
+
+	public GameObject[] Missions;
+	public GameObject[] MissionsPrefebs;
+		
+	public GameObject MissionParent;
+
+	public GameObject GamePause_Panel;
+	GameObject MyClone;
+
+	public GameObject Slider_Panel;
+
+	public Button btnNext;
+	public Button btnRetry;
+
+	public Image PanelFalied,PanelComplete;
+
+	public Text MoneyEarnText;
+
+
+	int FishTotal;
+	int CurrentMission;
+	int UserMoney;
+
+	public static float timeDuration = 60f;
+
+
+
+	Text txt_Objective;
+	GameObject intro;
+	GameObject Killer;
+
+	float startTime;
+
+	bool IsPaused;
+
+	public GameObject Timer_Panel;
+	public Text TimerText;
+	public Text MoneyTotalText;
+	
+	string offerwallCallbackString = "-";
+	string isDirectToMarketReadyString = "-";
+	string isStickeeShowingString = "-";
+	string isStickeeShowingOffersString = "-";
+	string eventStringInterstitial = "-";
+	string eventStringStickeez = "-";
+	string eventStringDTM = "-";
+
+	
+
+	public string appVersion = "1.0";
+	public string appId = "YOUR_ADCOLONY_APP_ID"; //insert your appid here
+	public string zoneString = "YOUR_ADCOLONY_ZONE_ID"; //insert your zoneid here
+	
+	
+	
+	
+		
+	
+	private float fadeRate = 0.5f;
+	
+	
+	
+	void OnVideoFinished (bool ad_was_shown) {
+		Debug.Log("On Video Finished");
+	}
+
+
+	public void ConfigureZoneString()
+	{
+		appId = "YOUR_ADCOLONY_APP_ID";
+		zoneString = "YOUR_ADCOLONY_ZONE_ID";
+	}
+
+
+	void Start () 
+	{
+		ConfigureZoneString();
+		
+		ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
+		
+		
+		
+		AdColony.Configure(appVersion,appId,zoneString); 
+		AdColony.OnVideoFinished = OnVideoFinished;
+		
+		
+		MissionStatus = 0;
+
+
+		IsPaused = true;
+
+		MissionObjectiveText = new string[20];
+
+		intro = GameObject.Find ("CameraIntro").gameObject;
+		Killer = GameObject.Find("ContractKiller").gameObject;
+		Position1.SetActive(false);
+		Position2.SetActive(false);
+		Position3.SetActive(false);
+
+		Timer_Panel.SetActive (false);
+
+		Slider_Panel.SetActive (false);
+
+
+
+
+
+
+		MissionObjectiveText [0] = "Kill 1 Black & White Fish in 3 Minutes.";
+		MissionObjectiveText [1] = "Kill 1 Pink & Blue Fish in 3 Minutes.";
+		MissionObjectiveText [2] = "Kill 2 Pink & Blue Fish in 3 Minutes.";
+		MissionObjectiveText [3] = "Kill 4 Red & Yellow Fish in 3 Minutes.";
+		MissionObjectiveText [4] = "Kill 7 Blue, Red, Yellow Fish in 3 Minutes.";
+
+		MissionObjectiveText [5] = "Kill 1 Blue Fish in 2 Minutes.";
+		MissionObjectiveText [6] = "Kill 1 Blue Angry Fish in 2 Minutes.";
+		MissionObjectiveText [7] = "Kill 4 Red & Yellow Fish in 2 Minutes.";
+		MissionObjectiveText [8] = "Kill 5 Blue, Red & Yellow Fish in 2 Minutes.";
+
+		MissionObjectiveText [9] = "Kill 1 Yellow Fish by (Shoot On Eye) in 2 Minutes.";
+		MissionObjectiveText [10] = "Kill 2 Blue Fish by (Shoot On Tail) in 2 Minutes.";
+		MissionObjectiveText [11] = "Kill 3 Blue & Purple Fish by (Shoot On Tail) in 2 Minutes.";
+
+		MissionObjectiveText [12] = "Kill 1 Gold Fish in 2 Minutes.";
+		MissionObjectiveText [13] = "Kill 3 Gold Fish in 2 Minutes.";
+		MissionObjectiveText [14] = "Kill 6 Gold Fish in 2 Minutes.";
+
+
+
+		CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
+	
+
+	
+
+	
+		UserMoney = PlayerPrefs.GetInt ("UserPoints");
+		
+		if(UserMoney > 0)
+		{
+			MoneyTotalText.text = UserMoney.ToString();
+		}
+		else
+		{
+			MoneyTotalText.text = "00";
+		}
+
+
+
+
+
+		for (int i = 0; i < Missions.Length; i++) 
+		{
+			if(CurrentMission == i)
+			{
+				Missions[i].SetActive (true);
+			} 
+			else 
+			{
+				Missions[i].SetActive (false);
+			}
+		}
+
+
+		Text[] ObjectiveText = canvas_objective.GetComponentsInChildren<Text>();
+		ObjectiveText[0].text =  MissionObjectiveText[CurrentMission];
+
+
+		iTween.MoveTo (Itween_objective, iTween.Hash ("y", 0f, "time", 2f,"easeType", "easeInOutExpo", "loopType", "none","delay",8f));
+
+
+
+	
+		
+
+		audio.PlayDelayed(8);
+
+
+
+	}
+
+
+
+	
+	public void ClickBegin()
+	{
+		iTween.MoveTo (Itween_objective, iTween.Hash ("y", 1200f, "time", .5f, "easeType", "easeInOutExpo", "loopType", "none","delay",0f));
+		
+		
+		
+		iTween.CameraFadeAdd();
+		iTween.CameraFadeTo(iTween.Hash("amount",0.5f,"delay",0f,"onComplete","Reload","onCompleteTarget",gameObject));
+
+	}
+
+
+	void Reload()
+	{
+		iTween.CameraFadeDestroy();
+		intro.SetActive (false);
+		Killer.SetActive (false);
+
+		Timer_Panel.SetActive (true);
+
+
+
+
+		if (CurrentMission < 5) 
+		{
+			timeDuration = 180;
+
+			Position1.SetActive (true);
+			Position2.SetActive (false);
+			Position3.SetActive (false);
+
+			FPSCamera1.SetActive(true);
+			FPSCamera2.SetActive(false);
+			FPSCamera3.SetActive(false);
+
+		}
+		else if(CurrentMission > 4 && CurrentMission < 10)
+		{
+			timeDuration = 120f;
+
+			Position1.SetActive(false);
+			Position2.SetActive(true);
+			Position3.SetActive(false);
+
+			FPSCamera1.SetActive(false);
+			FPSCamera2.SetActive(true);
+			FPSCamera3.SetActive(false);
+
+		}
+		else if(CurrentMission > 9 && CurrentMission < 15)
+		{
+			timeDuration = 120f;
+			
+			Position1.SetActive(false);
+			Position2.SetActive(false);
+			Position3.SetActive(true);
+			
+
+			FPSCamera1.SetActive(false);
+			FPSCamera2.SetActive(false);
+			FPSCamera3.SetActive(true);
+
+		}
+
+
+
+		
+		UserMoney = PlayerPrefs.GetInt ("UserPoints");
+		
+		if(UserMoney > 0)
+		{
+			MoneyTotalText.text = UserMoney.ToString();
+		}
+		else
+		{
+			MoneyTotalText.text = "00";
+		}
+
+
+		
+		
+		MissionStatus = 0;
+
+
+		IsPaused = false;
+
+
+		audio.Stop();
+
+	}
+
+
+
+	
+
+	public void ClickPause()
+	{
+		iTween.MoveTo (GamePause_Panel, iTween.Hash ("y", 0f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
+
+		Timer_Panel.SetActive (false);
+
+		IsPaused = true;
+
+		ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
+	}
+
+
+	public void ClickResume()
+	{
+		iTween.MoveTo (GamePause_Panel, iTween.Hash ("y", 1200f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
+
+		Timer_Panel.SetActive (true);
+		
+		IsPaused = false;
+	}
+
+
+	public void ClickReStart()
+	{
+
+		
+		iTween.MoveTo (GamePause_Panel, iTween.Hash ("y", 1200f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
+		Timer_Panel.SetActive (false);
+		
+		IsPaused = false;
+
+
+		CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
+
+		
+		GameObject[] FishTotalObj = GameObject.FindGameObjectsWithTag("Retry");
+		if (FishTotalObj != null) 
+		{
+			foreach (GameObject Fish in FishTotalObj)
+			{
+				Fish.SetActive(false);
+			}
+		}
+		
+		MyClone = Instantiate(MissionsPrefebs[CurrentMission], Missions[CurrentMission].transform.position, Quaternion.identity) as  GameObject;
+		MyClone.transform.parent = MissionParent.transform;
+		MyClone.tag = "Retry";
+		MyClone.SetActive(true);
+		
+		
+		
+		Missions[CurrentMission].SetActive (false);
+		
+		
+		Text[] ObjectiveText = canvas_objective.GetComponentsInChildren<Text>();
+		ObjectiveText[0].text =  MissionObjectiveText[CurrentMission];
+		
+		
+		iTween.MoveTo (Itween_objective, iTween.Hash ("y", 0f, "time", 2f,"easeType", "easeInOutExpo", "loopType", "none","delay",1f));
+
+		MissionStatus = 0;
+
+		timeDuration = 100;
+
+
+
+
+	}
+
+	public void ClickNext()
+	{
+
+
+		
+		if (AdColony.IsVideoAvailable(zoneString))
+		{
+			AdColony.ShowVideoAd(zoneString);
+		}
+		else
+		{
+			ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
+		
+			ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
+		}
+
+
+
+
+		CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
+
+		Text[] ObjectiveText = canvas_objective.GetComponentsInChildren<Text>();
+		ObjectiveText[0].text =  MissionObjectiveText[CurrentMission];
+
+
+		
+		iTween.MoveTo (GameOver_Panel, iTween.Hash ("y", 1200f, "time", .75f, "easeType", "easeInOutExpo", "loopType", "none","delay",0f));
+		iTween.MoveTo (Itween_objective, iTween.Hash ("y", 0f, "time", 2f,"easeType", "easeInOutExpo", "loopType", "none","delay",1f));
+		
+
+		MissionStatus = 0;
+		
+		timeDuration = 100;
+		
+		IsPaused = true;
+
+	
+
+
+
+	}
+	
+	public void ClickRetry()
+	{
+
+		CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
+		
+		
+		
+		
+		GameObject[] FishTotalObj = GameObject.FindGameObjectsWithTag("Retry");
+		if (FishTotalObj != null) 
+		{
+			foreach (GameObject Fish in FishTotalObj)
+			{
+				Fish.SetActive(false);
+			}
+		}
+		
+		MyClone = Instantiate(MissionsPrefebs[CurrentMission], Missions[CurrentMission].transform.position, Quaternion.identity) as  GameObject;
+		MyClone.transform.parent = MissionParent.transform;
+		MyClone.tag = "Retry";
+		MyClone.SetActive(true);
+		
+		
+		
+		Missions[CurrentMission].SetActive (false);
+		
+		
+		Text[] ObjectiveText = canvas_objective.GetComponentsInChildren<Text>();
+		ObjectiveText[0].text =  MissionObjectiveText[CurrentMission];
+		
+		
+		iTween.MoveTo (GameOver_Panel, iTween.Hash ("y", 1200f, "time", .75f, "easeType", "easeInOutExpo", "loopType", "none","delay",0f));
+		iTween.MoveTo (Itween_objective, iTween.Hash ("y", 0f, "time", 2f, "easeType", "easeInOutExpo", "loopType", "none","delay",1f));
+		
+		MissionStatus = 0;
+		
+		timeDuration = 100;
+		
+		IsPaused = true;
+
+
+
+
+
+
+		
+		if (AdColony.IsVideoAvailable(zoneString))
+		{
+			AdColony.ShowVideoAd(zoneString);
+		}
+		else
+		{
+			ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
+			
+			ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
+		}
+		
+
+
+
+
+
+	}
+
+
+
+	
+
+	
+	public void ClickMainMenu()
+	{
+		audio.Stop();
+		Application.LoadLevel(0);
+	}
+
+
+	void Update () {
+
+
+		// QuitButton
+		if(Input.GetKey(KeyCode.Escape))
+		{
+			Application.LoadLevel(1);
+		}
+
+
+
+		if (MissionStatus == 0 && IsPaused == false)
+		{
+				if (timeDuration > 0) {
+					timeDuration -= Time.deltaTime;	
+				
+					
+					int minutes = (int)timeDuration;
+					TimerText.text = string.Empty + TimerFormat.FormatTime (minutes);
+				}
+
+
+				if(timeDuration < 1)
+				{
+
+					MissionStatus = 2;
+				}
+
+
+		}	
+
+
+
+
+
+
+		FishTotal = GameObject.FindGameObjectsWithTag("Fish").Length;
+
+
+				if(FishTotal == 0)
+				{
+					Position1.SetActive(false);
+					Position2.SetActive(false);
+					Position3.SetActive(false);
+
+					intro.SetActive (true);
+					Killer.SetActive (true);
+
+					FPSCamera1.SetActive(false);
+					FPSCamera2.SetActive(false);
+					FPSCamera3.SetActive(false);
+
+
+					CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
+					Text[] ObjectiveText = canvas_objective.GetComponentsInChildren<Text>();
+					ObjectiveText[0].text =  MissionObjectiveText[CurrentMission];
+
+					for (int i = 0; i < Missions.Length; i++) 
+					{
+						if(CurrentMission == i)
+						{
+							Missions[i].SetActive (true);
+						} 
+						else 
+						{
+							Missions[i].SetActive (false);
+						}
+					}
+
+
+
+					if(GameOver_Panel.transform.position.y > 0)
+					{
+						audio.PlayDelayed(1);
+						iTween.MoveTo (GameOver_Panel, iTween.Hash ("y", 0f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
+
+
+
+						if(MissionStatus  == 1)	// Pass
+						{
+							MoneyEarnText.text = "100";
+
+							btnNext.gameObject.SetActive(true);
+							btnRetry.gameObject.SetActive(false);
+
+							PanelFalied.gameObject.SetActive(false);
+							PanelComplete.gameObject.SetActive(true);
+
+							Timer_Panel.SetActive (false);
+							Slider_Panel.SetActive (false);
+						}
+						else if(MissionStatus == 2)  // Fail
+						{
+							MoneyEarnText.text = "00";
+
+							btnNext.gameObject.SetActive(false);
+							btnRetry.gameObject.SetActive(true);
+							
+							PanelFalied.gameObject.SetActive(true);
+							PanelComplete.gameObject.SetActive(false);
+
+
+							Timer_Panel.SetActive (false);
+							Slider_Panel.SetActive (false);
+						}
+					}
+
+
+				}
+				else if(MissionStatus == 2)
+				{
+					if(GameOver_Panel.transform.position.y > 0)
+					{
+						iTween.MoveTo (GameOver_Panel, iTween.Hash ("y", 0f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
+						audio.PlayDelayed(1);
+					}
+						MoneyEarnText.text = "00";
+
+						btnNext.gameObject.SetActive(false);
+						btnRetry.gameObject.SetActive(true);
+						
+						PanelFalied.gameObject.SetActive(true);
+						PanelComplete.gameObject.SetActive(false);
+
+
+
+						Timer_Panel.SetActive (false);
+						Slider_Panel.SetActive (false);
+
+						Position1.SetActive(false);
+						Position2.SetActive(false);
+						Position3.SetActive(false);
+						
+						intro.SetActive (true);
+						Killer.SetActive (true);
+						
+						FPSCamera1.SetActive(false);
+						FPSCamera2.SetActive(false);
+						FPSCamera3.SetActive(false);
+						
+					
+					
+				}
+
+
+	}
+
+}
