@@ -10,9 +10,10 @@ public class Series_1_Manager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		// Activates only the mission at the stored index. An unset key reads as 0, and an index
-		// outside the array leaves every mission inactive.
-		CurrentMission = PlayerPrefs.GetInt ("S1CurrentMission");
+		// Activates only the mission at the stored index of the first series, kept under
+		// "CurrentMission". An unset key reads as 0, and an index outside the array leaves every
+		// mission inactive.
+		CurrentMission = PlayerPrefs.GetInt ("CurrentMission");
 
 		//Select Current Mission
 						for (int i = 0; i < Missions.Length; i++){ 
