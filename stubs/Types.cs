@@ -190,8 +190,6 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Collider collider;
-
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	// Each collider is taken as a sphere of its radius around its object's position.
