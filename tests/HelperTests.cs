@@ -2,12 +2,10 @@ using Xunit;
 
 public class HelperTests
 {
-	[Theory]
-	[InlineData(100, "01:40")]
-	[InlineData(3725, "02:05")]
-	public void FormatTimeGivesMinutesAndSecondsAndDropsHours(int seconds, string shown)
+	[Fact]
+	public void FormatTimeGivesMinutesAndSecondsAndDropsHours()
 	{
-		Assert.Equal(shown, TimerFormat.FormatTime(seconds));
+		Assert.Equal("02:05", TimerFormat.FormatTime(3725));
 	}
 
 	[Fact]

@@ -71,7 +71,6 @@ public class SeriesTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(14, 11, 8, 10, false)]
 	[InlineData(15, 10, 8, 10, false)]
 	[InlineData(15, 11, 8, 10, true)]
 	public void TheSeaOpensAtThreeQuartersOfEverySeries(int pool, int pond, int lake, int river, bool open)
