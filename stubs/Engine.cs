@@ -221,10 +221,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Animation animation { get { return gameObject.animation; } }
 
 		public T GetComponent<T>() where T : Component
 		{
