@@ -26,7 +26,7 @@ public class Hit_Normal : AS_BulletHiter {
             if (this.gameObject.tag == "crow")
             {
                 this.gameObject.animation.Play("death");
-                // After retagging, this crow counts in the "Fish" check below.
+                // After retagging, the mission screens count this crow with the fish until it is gone.
                 this.gameObject.tag = "Fish";
             }
             else
@@ -45,10 +45,16 @@ public class Hit_Normal : AS_BulletHiter {
 
         AddAudio(hit.point);
         base.OnHit(hit, bullet);
-        // Dead targets stay tagged and are found here until the delayed Destroy runs, so a count
-        // of 1 means this is the last one left.
-        var emlen = GameObject.FindGameObjectsWithTag("Fish").Length;
-        if (emlen == 1)
+        // Dead targets stay tagged until the delayed Destroy runs, but they are suspended, so only
+        // the live crows and the fish not yet shot count; none left means this is the last one.
+        var emlen = GameObject.FindGameObjectsWithTag("crow").Length;
+        foreach (GameObject fish in GameObject.FindGameObjectsWithTag("Fish"))
+        {
+            AS_BulletHiter hiter = fish.GetComponent<AS_BulletHiter>();
+            if (hiter == null || !hiter.Suspended)
+                emlen++;
+        }
+        if (emlen == 0)
         {
             if (Application.loadedLevel == 2)
             {

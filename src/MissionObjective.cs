@@ -188,12 +188,13 @@ public class MissionObjective : MonoBehaviour {
 		{
 				iTween.MoveTo (GamePause_Panel, iTween.Hash ("y", 1200.0f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none", "delay", 0.1f));
 				Timer_Panel.SetActive (false);
-				IsPaused = false;
+				IsPaused = true;
 				CurrentMission = PlayerPrefs.GetInt ("CurrentMission");
 				GameObject[] Fishs = GameObject.FindGameObjectsWithTag("Retry");
 				if (Fishs != null) {
 						foreach (GameObject o in Fishs){
 								o.SetActive(false);
+								Destroy(o);
 						}
 				}
 				MyClone = Instantiate(MissionsPrefebs[CurrentMission],Missions[CurrentMission].transform.position, Quaternion.identity) as GameObject;
@@ -237,6 +238,7 @@ public class MissionObjective : MonoBehaviour {
 				if (Fishs != null) {
 						foreach (GameObject o in Fishs){
 								o.SetActive(false);
+								Destroy(o);
 						}
 				}
 				MyClone = Instantiate(MissionsPrefebs[CurrentMission],Missions[CurrentMission].transform.position, Quaternion.identity) as GameObject;

@@ -324,7 +324,7 @@ public class MissionObjective2 : MonoBehaviour {
 		iTween.MoveTo (GamePause_Panel, iTween.Hash ("y", 1200f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
 		Timer_Panel.SetActive (false);
 		
-		IsPaused = false;
+		IsPaused = true;
 
 
 		CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
@@ -336,6 +336,7 @@ public class MissionObjective2 : MonoBehaviour {
 			foreach (GameObject Fish in FishTotalObj)
 			{
 				Fish.SetActive(false);
+				Destroy(Fish);
 			}
 		}
 		
@@ -420,6 +421,7 @@ public class MissionObjective2 : MonoBehaviour {
 			foreach (GameObject Fish in FishTotalObj)
 			{
 				Fish.SetActive(false);
+				Destroy(Fish);
 			}
 		}
 		

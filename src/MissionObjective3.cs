@@ -294,7 +294,7 @@ public class MissionObjective3 : MonoBehaviour {
 		iTween.MoveTo (GamePause_Panel, iTween.Hash ("y", 1200f, "time", 1f, "easeType", "easeInOutExpo", "loopType", "none","delay",0.1f));
 		Timer_Panel.SetActive (false);
 		
-		IsPaused = false;
+		IsPaused = true;
 		
 		
 		CurrentMission = PlayerPrefs.GetInt("CurrentMission_3");
@@ -308,6 +308,7 @@ public class MissionObjective3 : MonoBehaviour {
 			foreach (GameObject Fish in FishTotalObj)
 			{
 				Fish.SetActive(false);
+				Destroy(Fish);
 			}
 		}
 
@@ -408,6 +409,7 @@ public class MissionObjective3 : MonoBehaviour {
 			foreach (GameObject Fish in FishTotalObj)
 			{
 				Fish.SetActive(false);
+				Destroy(Fish);
 			}
 		}
 		

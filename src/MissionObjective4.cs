@@ -350,7 +350,7 @@ public class MissionObjective4  : MonoBehaviour {
 			"loopType", "none","delay",0.1f));
 
 		Timer_Panel.SetActive(false);
-		IsPaused = false;
+		IsPaused = true;
 
 		CurrentMission = PlayerPrefs.GetInt("CurrentMission_4");
 
@@ -361,6 +361,7 @@ public class MissionObjective4  : MonoBehaviour {
 				foreach (GameObject CurrentCountry in DeleteTag)
 				{
 					CurrentCountry.SetActive(false);
+					Destroy(CurrentCountry);
 				}
 			}
 
@@ -429,6 +430,7 @@ public class MissionObjective4  : MonoBehaviour {
 				foreach (GameObject CurrentCountry in DeleteTag)
 				{
 					CurrentCountry.SetActive(false);
+					Destroy(CurrentCountry);
 				}
 			}
 			

@@ -318,12 +318,12 @@ public class MissionObjective5 : MonoBehaviour {
 			
 			iTween.MoveTo(GamePause_Panel, iTween.Hash("y", 1200f , "time", 1.0f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  0.1f));
 			Timer_Panel.SetActive(false);
-			IsPaused = false;
+			IsPaused = true;
 
 			CurrentMission = PlayerPrefs.GetInt("CurrentMission_5");
 			
-			// Earlier retry copies are deactivated, not destroyed. FindGameObjectsWithTag only
-			// sees active objects, so only copies still active get hidden.
+			// Earlier retry copies are hidden and destroyed. FindGameObjectsWithTag only sees
+			// active objects, so each copy goes at the retry after the one that made it.
 			GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Retry");
 			if( gameObjects != null )
 			{
@@ -331,6 +331,7 @@ public class MissionObjective5 : MonoBehaviour {
 				{
 					
 					go.SetActive(false);
+					Destroy(go);
 		
 				}
 			}
@@ -410,7 +411,7 @@ public class MissionObjective5 : MonoBehaviour {
 			Chartboost.showInterstitial(CBLocation.Default);
 		}
 
-			// Unlike ClickReStart, this keeps the countdown stopped until Begin is clicked.
+			// As in ClickReStart, the countdown stays stopped until Begin is clicked.
 			IsPaused = true;
 
 			CurrentMission = PlayerPrefs.GetInt("CurrentMission_5");
@@ -422,6 +423,7 @@ public class MissionObjective5 : MonoBehaviour {
 				{
 					
 					go.SetActive(false);
+					Destroy(go);
 				}
 			}
 			
@@ -524,10 +526,13 @@ public class MissionObjective5 : MonoBehaviour {
 			//Mission Complete!
 			if(GameOver_Panel.transform.position.y > 0)
 			{			
-				// A y above 0 means the end panel is still off-screen, so the music switch and
-				// slide-in depend on that.
-				audio.clip = Backgroundsound;
-				audio.Play();
+				// A y above 0 means the end panel is not in place yet, on every frame of its slide-in,
+				// so the music switches only while another clip is set.
+				if (audio.clip != Backgroundsound)
+				{
+					audio.clip = Backgroundsound;
+					audio.Play();
+				}
 				
 				iTween.MoveTo(GameOver_Panel, iTween.Hash("y", 0f, "time", 1.0f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  0.1f));
 
@@ -571,9 +576,12 @@ public class MissionObjective5 : MonoBehaviour {
 				// while the status stays 2.
 				iTween.MoveTo(GameOver_Panel, iTween.Hash("y", 0f, "time", 1.0f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  0.1f));
 
-				audio.Stop();
-				audio.clip = Backgroundsound;
-				audio.Play();
+				if (audio.clip != Backgroundsound)
+				{
+					audio.Stop();
+					audio.clip = Backgroundsound;
+					audio.Play();
+				}
 			}
 				MoneyEarnText.text = "00";
 				btnNext.gameObject.SetActive(false);

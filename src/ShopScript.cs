@@ -102,7 +102,7 @@ public class ShopScript : MonoBehaviour {
 			{
 				NoteTxt.text = "Sorry you don't have money to buy this...!";  
 				iTween.MoveTo(CanvesNote, iTween.Hash("y", 0f, "time", 1.0f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  0f));
-				iTween.MoveTo(CanvesNote, iTween.Hash("y", 100f, "time", 0.5f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  5.0f));
+				iTween.MoveTo(CanvesNote, iTween.Hash("y", 500f, "time", 0.5f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  5.0f));
 			}
 			else 
 			{
@@ -136,7 +136,7 @@ public class ShopScript : MonoBehaviour {
 			{
 				NoteTxt.text = "Sorry you don't have money to buy this...!";  
 				iTween.MoveTo(CanvesNote, iTween.Hash("y", 0f, "time", 1.0f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  0f));
-				iTween.MoveTo(CanvesNote, iTween.Hash("y", 100f, "time", 0.5f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  5.0f));
+				iTween.MoveTo(CanvesNote, iTween.Hash("y", 500f, "time", 0.5f, "easeType", "easeInOutExpo", "loopType", "none", "delay",  5.0f));
 			}
 			else 
 			{

@@ -126,6 +126,15 @@ public class MissionTests : GameTest
 		Assert.Equal("Kill 2 Blue Fish in 4 Minutes.", Text("ObjectiveText"));
 	}
 
+	[Fact]
+	public void TheLastTwoTargetsShotWithinTwoSecondsStillCompleteTheMission()
+	{
+		Begin(2, 0);
+		Do("shoot Fish1", "shoot Fish2", "wait 3.5");
+		Assert.Equal(100, PlayerPrefs.GetInt("UserPoints"));
+		AssertPanel("100", true);
+	}
+
 	[Theory]
 	[InlineData(3)]
 	[InlineData(4)]
@@ -206,7 +215,10 @@ public class MissionTests : GameTest
 		GameObject crow = Obj("Crow1");
 		Assert.Equal("death", crow.GetComponent<Animation>().playing);
 		Assert.Equal("Fish", crow.tag);
+		Assert.Equal(10, PlayerPrefs.GetInt("CurrentMission_4"));
+		Do("shoot Crow2", "wait 0.5");
 		Assert.Equal(11, PlayerPrefs.GetInt("CurrentMission_4"));
+		Assert.Equal(100, PlayerPrefs.GetInt("UserPoints"));
 	}
 
 	[Fact]
