@@ -41,20 +41,19 @@ public class Hit_Normal : AS_BulletHiter {
         }
         // Tips the target onto its side over 0.3 seconds.
         iTween.RotateAdd(this.gameObject, new Vector3(0,0,-90), 0.3f);
-        var dist = Vector3.Distance(bullet.pointShoot, hit.point);
 
         AddAudio(hit.point);
         base.OnHit(hit, bullet);
         // Dead targets stay tagged until the delayed Destroy runs, but they are suspended, so only
         // the live crows and the fish not yet shot count; none left means this is the last one.
-        var emlen = GameObject.FindGameObjectsWithTag("crow").Length;
+        var targetsLeft = GameObject.FindGameObjectsWithTag("crow").Length;
         foreach (GameObject fish in GameObject.FindGameObjectsWithTag("Fish"))
         {
             AS_BulletHiter hiter = fish.GetComponent<AS_BulletHiter>();
             if (hiter == null || !hiter.Suspended)
-                emlen++;
+                targetsLeft++;
         }
-        if (emlen == 0)
+        if (targetsLeft == 0)
         {
             if (Application.loadedLevel == 2)
             {
