@@ -4,7 +4,7 @@ using ChartboostSDK;
 public class MainMenu : MonoBehaviour {
 		private string subject = "Best Sniper Shooting Game";
 		private string body = "https://play.google.com/store/apps/details?id=com.example.DeadlyShooterWater";
-		private string apdroidAppUrl = "market://details?id=com.example.DeadlyShooterWater";
+		private string androidAppUrl = "market://details?id=com.example.DeadlyShooterWater";
 	
 	void Start () {
 		Chartboost.cacheInterstitial(CBLocation.Default);
@@ -43,7 +43,7 @@ public class MainMenu : MonoBehaviour {
 					else
 					{
 							MobileNativeRateUs rate = new MobileNativeRateUs("Like this game?", "Please rate to support future updates!");
-							rate.SetAndroidAppUrl(apdroidAppUrl);
+							rate.SetAndroidAppUrl(androidAppUrl);
 							rate.OnComplete += OnRatePopUpClose;
 							rate.Start();
 					}
