@@ -281,8 +281,7 @@ public class MissionObjective : MonoBehaviour {
 					if(MissionStatus == 0 && !IsPaused){
 					if (timeDuration > 0.0f) {
 						timeDuration = timeDuration - Time.deltaTime;
-							int intTime = (int)timeDuration;
-							TimerText.text = string.Empty +  TimerFormat.FormatTime(intTime);
+							TimerText.text = TimerFormat.FormatTime((int)timeDuration);
 					}
 						
 					if(timeDuration < 2.0f){

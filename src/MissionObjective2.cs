@@ -501,8 +501,7 @@ public class MissionObjective2 : MonoBehaviour {
 					timeDuration -= Time.deltaTime;	
 				
 					
-					int minutes = (int)timeDuration;
-					TimerText.text = string.Empty + TimerFormat.FormatTime (minutes);
+					TimerText.text = TimerFormat.FormatTime((int)timeDuration);
 				}
 
 

@@ -480,8 +480,7 @@ public class MissionObjective3 : MonoBehaviour {
 				timeDuration -= Time.deltaTime;	
 				
 				
-				int minutes = (int)timeDuration;
-				TimerText.text = string.Empty + TimerFormat.FormatTime (minutes);
+				TimerText.text = TimerFormat.FormatTime((int)timeDuration);
 			}
 			
 			

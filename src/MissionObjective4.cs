@@ -151,9 +151,7 @@ public class MissionObjective4  : MonoBehaviour {
 					
 					// This formats the seconds into a minutes:seconds format.
 					
-					int timeInt = (int)timeDuration;
-					
-					TimerText.text = "" + TimerFormat.FormatTime(timeInt);
+					TimerText.text = TimerFormat.FormatTime((int)timeDuration);
 					
 				}
 

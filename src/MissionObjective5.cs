@@ -474,8 +474,7 @@ public class MissionObjective5 : MonoBehaviour {
 			{
 				timeDuration -= Time.deltaTime;
 				// Truncates to whole seconds, so 59.7 shows "00:59".
-				int time = (int)timeDuration;
-				TimerText.text = string.Empty + TimerFormat.FormatTime(time); 
+				TimerText.text = TimerFormat.FormatTime((int)timeDuration); 
 				
 			}
 			

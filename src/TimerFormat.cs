@@ -10,11 +10,9 @@ public class TimerFormat{
 	public static string FormatTime(int time)
 	{
 		TimeSpan t = TimeSpan.FromSeconds(time);
-		string answer = string.Format("{0:D2}:{1:D2}", 
-		                              t.Minutes, 
-		                              t.Seconds);
-		
-		return answer;
+		return string.Format("{0:D2}:{1:D2}", 
+		                     t.Minutes, 
+		                     t.Seconds);
 	}
 	
 	//Size
