@@ -190,11 +190,11 @@ public class MissionObjective : MonoBehaviour {
 				Timer_Panel.SetActive (false);
 				IsPaused = true;
 				CurrentMission = PlayerPrefs.GetInt ("CurrentMission");
-				GameObject[] Fishs = GameObject.FindGameObjectsWithTag("Retry");
-				if (Fishs != null) {
-						foreach (GameObject o in Fishs){
-								o.SetActive(false);
-								Destroy(o);
+				GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+				if (retryCopies != null) {
+						foreach (GameObject copy in retryCopies){
+								copy.SetActive(false);
+								Destroy(copy);
 						}
 				}
 				MyClone = Instantiate(MissionsPrefebs[CurrentMission],Missions[CurrentMission].transform.position, Quaternion.identity) as GameObject;
@@ -234,11 +234,11 @@ public class MissionObjective : MonoBehaviour {
 		public void ClickRetry()
 		{
 				CurrentMission = PlayerPrefs.GetInt ("CurrentMission");
-				GameObject[] Fishs = GameObject.FindGameObjectsWithTag("Retry");
-				if (Fishs != null) {
-						foreach (GameObject o in Fishs){
-								o.SetActive(false);
-								Destroy(o);
+				GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+				if (retryCopies != null) {
+						foreach (GameObject copy in retryCopies){
+								copy.SetActive(false);
+								Destroy(copy);
 						}
 				}
 				MyClone = Instantiate(MissionsPrefebs[CurrentMission],Missions[CurrentMission].transform.position, Quaternion.identity) as GameObject;

@@ -330,13 +330,13 @@ public class MissionObjective2 : MonoBehaviour {
 		CurrentMission = PlayerPrefs.GetInt("CurrentMission_2");
 
 		
-		GameObject[] FishTotalObj = GameObject.FindGameObjectsWithTag("Retry");
-		if (FishTotalObj != null) 
+		GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+		if (retryCopies != null) 
 		{
-			foreach (GameObject Fish in FishTotalObj)
+			foreach (GameObject copy in retryCopies)
 			{
-				Fish.SetActive(false);
-				Destroy(Fish);
+				copy.SetActive(false);
+				Destroy(copy);
 			}
 		}
 		
@@ -415,13 +415,13 @@ public class MissionObjective2 : MonoBehaviour {
 		
 		
 		
-		GameObject[] FishTotalObj = GameObject.FindGameObjectsWithTag("Retry");
-		if (FishTotalObj != null) 
+		GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+		if (retryCopies != null) 
 		{
-			foreach (GameObject Fish in FishTotalObj)
+			foreach (GameObject copy in retryCopies)
 			{
-				Fish.SetActive(false);
-				Destroy(Fish);
+				copy.SetActive(false);
+				Destroy(copy);
 			}
 		}
 		

@@ -302,13 +302,13 @@ public class MissionObjective3 : MonoBehaviour {
 
 
 		
-		GameObject[] FishTotalObj = GameObject.FindGameObjectsWithTag("Retry");
-		if (FishTotalObj != null) 
+		GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+		if (retryCopies != null) 
 		{
-			foreach (GameObject Fish in FishTotalObj)
+			foreach (GameObject copy in retryCopies)
 			{
-				Fish.SetActive(false);
-				Destroy(Fish);
+				copy.SetActive(false);
+				Destroy(copy);
 			}
 		}
 
@@ -403,13 +403,13 @@ public class MissionObjective3 : MonoBehaviour {
 		
 		
 
-		GameObject[] FishTotalObj = GameObject.FindGameObjectsWithTag("Retry");
-		if (FishTotalObj != null) 
+		GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+		if (retryCopies != null) 
 		{
-			foreach (GameObject Fish in FishTotalObj)
+			foreach (GameObject copy in retryCopies)
 			{
-				Fish.SetActive(false);
-				Destroy(Fish);
+				copy.SetActive(false);
+				Destroy(copy);
 			}
 		}
 		

@@ -352,14 +352,14 @@ public class MissionObjective4  : MonoBehaviour {
 
 		CurrentMission = PlayerPrefs.GetInt("CurrentMission_4");
 
-			GameObject[] DeleteTag = GameObject.FindGameObjectsWithTag("Retry");
+			GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
 			
-			if (DeleteTag != null)
+			if (retryCopies != null)
 			{
-				foreach (GameObject CurrentCountry in DeleteTag)
+				foreach (GameObject copy in retryCopies)
 				{
-					CurrentCountry.SetActive(false);
-					Destroy(CurrentCountry);
+					copy.SetActive(false);
+					Destroy(copy);
 				}
 			}
 
@@ -421,14 +421,14 @@ public class MissionObjective4  : MonoBehaviour {
 
 		CurrentMission 	= PlayerPrefs.GetInt("CurrentMission_4");
 
-			GameObject[] DeleteTag = GameObject.FindGameObjectsWithTag("Retry");
+			GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
 			
-			if (DeleteTag != null)
+			if (retryCopies != null)
 			{
-				foreach (GameObject CurrentCountry in DeleteTag)
+				foreach (GameObject copy in retryCopies)
 				{
-					CurrentCountry.SetActive(false);
-					Destroy(CurrentCountry);
+					copy.SetActive(false);
+					Destroy(copy);
 				}
 			}
 			

@@ -324,14 +324,14 @@ public class MissionObjective5 : MonoBehaviour {
 			
 			// Earlier retry copies are hidden and destroyed. FindGameObjectsWithTag only sees
 			// active objects, so each copy goes at the retry after the one that made it.
-			GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Retry");
-			if( gameObjects != null )
+			GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+			if( retryCopies != null )
 			{
-				foreach( GameObject go in gameObjects )
+				foreach( GameObject copy in retryCopies )
 				{
 					
-					go.SetActive(false);
-					Destroy(go);
+					copy.SetActive(false);
+					Destroy(copy);
 		
 				}
 			}
@@ -416,14 +416,14 @@ public class MissionObjective5 : MonoBehaviour {
 
 			CurrentMission = PlayerPrefs.GetInt("CurrentMission_5");
 			
-			GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Retry");
-			if( gameObjects != null )
+			GameObject[] retryCopies = GameObject.FindGameObjectsWithTag("Retry");
+			if( retryCopies != null )
 			{
-				foreach( GameObject go in gameObjects )
+				foreach( GameObject copy in retryCopies )
 				{
 					
-					go.SetActive(false);
-					Destroy(go);
+					copy.SetActive(false);
+					Destroy(copy);
 				}
 			}
 			
